@@ -1,0 +1,4 @@
+public static class Context
+{
+    public static string CurrentLand;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IHitable
+{
+    void GetHit(Transform attacker, int damage, BulletType type);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LandData : ScriptableObject
+{
+    public string decorPrefab;
+}

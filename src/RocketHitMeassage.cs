@@ -1,0 +1,4 @@
+public class RocketHitMeassage
+{
+    public RocketScript bullet;
+}
